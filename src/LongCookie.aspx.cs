@@ -36,8 +36,9 @@ namespace csUserInfoSnippet
 					txtLastName.Text=cookie["LastName"];
 					txtStreet.Text=cookie["Street"];
 					txtCity.Text=cookie["City"];
-					drpState.SelectedItem.Value=cookie["State"];
+					drpState.SelectedValue=cookie["State"];
 					txtZIP.Text=cookie["ZIP"];
+					Response.Cookies.Add(cookie);
 					Response.Cookies["UserInfo"].Expires=DateTime.Now.AddDays(1);	
 					litMessage.Text="To change your address information, enter the new " + 
 						"information below and click OK.";

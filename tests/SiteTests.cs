@@ -2,6 +2,16 @@ using Xunit;
 
 public class SiteTests : IClassFixture<Site>
 {
+	static readonly string[] Address={ "txtFirstName", "Ann", "txtLastName", "Lee", "txtStreet", "12 Oak St", "txtCity", "Salem", "txtZIP", "97301", "drpState", "OR" };
+
+	// The page shows the address in its boxes, with its state selected.
+	static void AssertShows(string page, string[] address)
+	{
+		for (int i=0; i<address.Length - 2; i+=2)
+			Assert.Contains("value=\"" + address[i + 1] + "\" name=\"" + address[i] + "\"", page);
+		Assert.Contains("<option selected=\"selected\" value=\"" + address[^1] + "\">" + address[^1] + "</option>", page);
+	}
+
 	[Fact]
 	public void WebForm1TellsTheLastVisit()
 	{
@@ -28,5 +38,31 @@ public class SiteTests : IClassFixture<Site>
 		var browser=new Browser("curl/8");
 		Assert.StartsWith("Your browser does not accept cookies.", browser.Get("WebForm1.aspx"));
 		Assert.Null(browser.Cookie("LastVisit"));
+	}
+
+	[Fact]
+	public void LongCookieKeepsTheAddress()
+	{
+		var browser=new Browser();
+		Assert.Contains("Please enter your name and address, then click OK.", browser.Get("LongCookie.aspx"));
+		browser.Post("LongCookie.aspx", "butOK", Address);
+		Assert.Equal("FirstName=Ann&LastName=Lee&Street=12 Oak St&City=Salem&State=OR&ZIP=97301", browser.Cookie("UserInfo"));
+		for (int visit=0; visit<2; visit++)
+		{
+			var page=browser.Get("LongCookie.aspx");
+			Assert.Contains("To change your address information, enter the new information below and click OK.", page);
+			AssertShows(page, Address);
+		}
+	}
+
+	[Fact]
+	public void LongCookieRemovesTheCookie()
+	{
+		var browser=new Browser();
+		browser.Get("LongCookie.aspx");
+		browser.Post("LongCookie.aspx", "butOK", Address);
+		browser.Post("LongCookie.aspx", "butRemoveCookie");
+		Assert.True(browser.Expires("UserInfo")<=DateTime.UtcNow);
+		Assert.Contains("Please enter your name and address, then click OK.", browser.Get("LongCookie.aspx"));
 	}
 }
