@@ -21,6 +21,8 @@ namespace csUserInfoSnippet
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if (!IsPostBack && Request.Cookies["UserID"]!=null)
+				GetUserInfo(Request.Cookies["UserID"].Value);
 		}
 
 		#region Web Form Designer generated code
@@ -71,6 +73,7 @@ namespace csUserInfoSnippet
 			if (dr==null)
 			{
 				dr=ds.Tables["User"].NewRow();
+				dr["ID"]=UserID;
 				ds.Tables["User"].Rows.Add(dr);
 			}
 			dr["FirstName"]=txtFirstName.Text;
@@ -93,7 +96,7 @@ namespace csUserInfoSnippet
 			txtLastName.Text=dr["LastName"].ToString();
 			txtStreet.Text=dr["Street"].ToString();
 			txtCity.Text=dr["City"].ToString();
-			drpState.SelectedItem.Text=dr["State"].ToString();
+			drpState.SelectedValue=dr["State"].ToString();
 			txtZIP.Text=dr["ZIP"].ToString();
 		}
 	}

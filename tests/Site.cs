@@ -2,10 +2,12 @@ using System.Diagnostics;
 using System.Net;
 using System.Text.RegularExpressions;
 
-// Starts the site as the README's start command does, and stops both processes when the tests end.
+// Starts the site as the README's start command does; when the tests end, stops both processes and puts src/UserInfo.xml back as it was.
 public class Site : IDisposable
 {
 	public static readonly string Root=Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
+	public static readonly string UserInfo=Root + "/src/UserInfo.xml";
+	string userInfo=File.ReadAllText(UserInfo);
 	Process fastcgi, nginx;
 
 	public Site()
@@ -25,6 +27,7 @@ public class Site : IDisposable
 	{
 		fastcgi.Kill();
 		nginx.Kill();
+		File.WriteAllText(UserInfo, userInfo);
 	}
 }
 

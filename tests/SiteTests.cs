@@ -1,3 +1,5 @@
+using System.Net;
+using System.Xml.Linq;
 using Xunit;
 
 public class SiteTests : IClassFixture<Site>
@@ -64,5 +66,38 @@ public class SiteTests : IClassFixture<Site>
 		browser.Post("LongCookie.aspx", "butRemoveCookie");
 		Assert.True(browser.Expires("UserInfo")<=DateTime.UtcNow);
 		Assert.Contains("Please enter your name and address, then click OK.", browser.Get("LongCookie.aspx"));
+	}
+
+	// The User rows of src/UserInfo.xml, each as its values in a line.
+	static string[] Users()
+	{
+		return XDocument.Load(Site.UserInfo).Root.Elements("User").Select(user => string.Join(" ", user.Elements().Select(value => value.Value))).ToArray();
+	}
+
+	[Fact]
+	public void CookieXMLKeepsTheAddressInTheFile()
+	{
+		var browser=new Browser();
+		browser.Get("CookieXML.aspx");
+		browser.Post("CookieXML.aspx", "butOK", Address);
+		var id=browser.Cookie("UserID");
+		Assert.True(Guid.TryParse(id, out _));
+		Assert.InRange(browser.Expires("UserID"), DateTime.UtcNow.AddDays(30).AddMinutes(-1), DateTime.UtcNow.AddDays(30));
+		Assert.Equal(new[] { id + " Ann Lee 12 Oak St Salem OR 97301" }, Users());
+		AssertShows(browser.Get("CookieXML.aspx"), Address);
+		var moved=(string[])Address.Clone();
+		moved[7]="Eugene";
+		browser.Post("CookieXML.aspx", "butOK", moved);
+		Assert.Equal(new[] { id + " Ann Lee 12 Oak St Eugene OR 97301" }, Users());
+	}
+
+	[Fact]
+	public void CookieXMLShowsAnEmptyFormToAnUnknownUser()
+	{
+		var browser=new Browser();
+		browser.Cookies.Add(new Cookie("UserID", Guid.NewGuid().ToString(), "/", "127.0.0.1"));
+		var page=browser.Get("CookieXML.aspx");
+		Assert.True(browser.Response.IsSuccessStatusCode);
+		Assert.DoesNotMatch("value=\"[^\"]*\" name=\"txt", page);
 	}
 }
