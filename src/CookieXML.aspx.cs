@@ -18,6 +18,8 @@ namespace csUserInfoSnippet
 		protected System.Web.UI.WebControls.TextBox txtLastName;
 		protected System.Web.UI.WebControls.TextBox txtFirstName;
 		protected System.Web.UI.WebControls.Literal litMessage;
+		// Guards UserInfo.xml: one request at a time reads or writes it.
+		private static object userFile=new object();
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -58,32 +60,38 @@ namespace csUserInfoSnippet
 
 		private DataSet GetUserData()
 		{
-			string path=Server.MapPath(Request.ApplicationPath);
-			DataSet ds=new DataSet();
-			ds.ReadXmlSchema(path + "\\" + "UserInfo.xsd");
-			ds.ReadXml(path + "\\" + "UserInfo.xml");
-			return ds;
+			lock (userFile)
+			{
+				string path=Server.MapPath(Request.ApplicationPath);
+				DataSet ds=new DataSet();
+				ds.ReadXmlSchema(path + "\\" + "UserInfo.xsd");
+				ds.ReadXml(path + "\\" + "UserInfo.xml");
+				return ds;
+			}
 		}
 
 		private void SetUserInfo(string UserID)
 		{
-			string path= Server.MapPath(Request.ApplicationPath);
-			DataSet ds=GetUserData();
-			DataRow dr=ds.Tables["User"].Rows.Find(UserID);
-			if (dr==null)
+			lock (userFile)
 			{
-				dr=ds.Tables["User"].NewRow();
+				string path= Server.MapPath(Request.ApplicationPath);
+				DataSet ds=GetUserData();
+				DataRow dr=ds.Tables["User"].Rows.Find(UserID);
+				if (dr==null)
+				{
+					dr=ds.Tables["User"].NewRow();
+					dr["ID"]=UserID;
+					ds.Tables["User"].Rows.Add(dr);
+				}
+				dr["FirstName"]=txtFirstName.Text;
+				dr["LastName"]=txtLastName.Text;
+				dr["Street"]=txtStreet.Text;
+				dr["City"]=txtCity.Text;
+				dr["State"]=drpState.SelectedItem.Text;
+				dr["ZIP"]=txtZIP.Text;
 				dr["ID"]=UserID;
-				ds.Tables["User"].Rows.Add(dr);
+				ds.WriteXml(path + "\\" + "UserInfo.xml");
 			}
-			dr["FirstName"]=txtFirstName.Text;
-			dr["LastName"]=txtLastName.Text;
-			dr["Street"]=txtStreet.Text;
-			dr["City"]=txtCity.Text;
-			dr["State"]=drpState.SelectedItem.Text;
-			dr["ZIP"]=txtZIP.Text;
-			dr["ID"]=UserID;
-			ds.WriteXml(path + "\\" + "UserInfo.xml");
 		}
 
 		private void GetUserInfo(string UserID)
